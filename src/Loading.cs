@@ -1,0 +1,42 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+public class Loading : MonoBehaviour {
+    public Image LevelSCR;
+	private AsyncOperation ASY;
+    private AsyncOperation ASY1;
+    private float COUNTER = 0;
+    void Start()
+    {
+        Time.timeScale = 1;
+		ASY = Application.LoadLevelAsync("PlayArea");
+        ASY.allowSceneActivation = false;
+        StartCoroutine("StartCounter");
+    }
+   
+
+   
+    IEnumerator StartCounter()
+    {
+        while (true)
+        {
+       
+              yield return new WaitForSeconds(.1f);
+        COUNTER++;
+
+        LevelSCR.fillAmount = COUNTER/100;
+
+            if (COUNTER >= 100)
+            {
+              
+                StopCoroutine("StartCounter");
+                
+               ASY.allowSceneActivation = true;
+                
+            }
+            
+        }
+        
+    }
+}
