@@ -77,7 +77,9 @@ public class CarDriver : MonoBehaviour
     {
         GameObject forsoundff = GameObject.Find("forSound");
         BGSound myScriptvvv = forsoundff.GetComponent<BGSound>();
-        myScriptvvv.CurentSpeed = (int)speed;
+        // Only the driven truck reports its speed, or the idle trucks would overwrite it.
+        if (GameObject.Find("MainCamera").GetComponent<PlayArea>().UserCar[PlayerPrefs.GetInt("MySnowTruck")] == gameObject)
+            myScriptvvv.CurentSpeed = (int)speed;
 
         if (forCheck == true || Input.GetKey("up"))
         {            

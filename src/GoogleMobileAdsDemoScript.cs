@@ -14,8 +14,9 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-     
-
+        RequestBanner();
+        RequestInterstitial();
+        RequestInterstitialVideo();
     }
     static GoogleMobileAdsDemoScript instance = null;
    
