@@ -155,11 +155,16 @@ namespace UnityEngine
             Collider ca = a.components.OfType<Collider>().FirstOrDefault(c => c.enabled);
             Collider cb = b.components.OfType<Collider>().FirstOrDefault(c => c.enabled);
             if (!ca || !cb) return false;
-            foreach (MonoBehaviour mb in a.components.OfType<MonoBehaviour>().ToList())
-                if (trigger) Call(mb, "OnTriggerEnter", cb, typeof(Collider)); else Call(mb, "OnCollisionEnter", new Collision { gameObject = b }, typeof(Collision));
-            foreach (MonoBehaviour mb in b.components.OfType<MonoBehaviour>().ToList())
-                if (trigger) Call(mb, "OnTriggerEnter", ca, typeof(Collider)); else Call(mb, "OnCollisionEnter", new Collision { gameObject = a }, typeof(Collision));
+            Send(a, b, cb, trigger);
+            Send(b, a, ca, trigger);
             return true;
+        }
+
+        static void Send(GameObject to, GameObject other, Collider otherCollider, bool trigger)
+        {
+            foreach (MonoBehaviour mb in to.components.OfType<MonoBehaviour>().ToList())
+                if (trigger) Call(mb, "OnTriggerEnter", otherCollider, typeof(Collider));
+                else Call(mb, "OnCollisionEnter", new Collision { gameObject = other }, typeof(Collision));
         }
 
         // Finds by name or by path; with inactive, inactive objects too.

@@ -123,11 +123,7 @@ namespace UnityEngine
         public static float Round(float f) { return (float)Math.Round(f); }
         public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
-        public static float DeltaAngle(float current, float target)
-        {
-            float d = ((target - current) % 360 + 540) % 360 - 180;
-            return d;
-        }
+        public static float DeltaAngle(float current, float target) { return ((target - current) % 360 + 540) % 360 - 180; }
         public static float MoveTowards(float current, float target, float maxDelta)
         {
             return Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
