@@ -82,8 +82,7 @@ namespace UnityEngine
                 if (mb.enabled) { mb.started = true; Call(mb, "Start"); }
             if (Time.timeScale > 0)
             {
-                foreach (Rigidbody rb in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()).ToList())
-                    rb.Step(Time.deltaTime);
+                foreach (Rigidbody rb in Active<Rigidbody>()) rb.Step(Time.deltaTime);
                 Each("FixedUpdate");
             }
             Each("Update");
@@ -94,11 +93,13 @@ namespace UnityEngine
             if (pendingScene != null) { string s = pendingScene; pendingScene = null; LoadScene(s); }
         }
 
-        static List<MonoBehaviour> Live()
+        // The components of type T on active objects, taken once so that scripts may change the scene.
+        static List<T> Active<T>()
         {
-            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>())
-                .Where(b => b.enabled && b.awoken).ToList();
+            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
         }
+
+        static List<MonoBehaviour> Live() { return Active<MonoBehaviour>().Where(b => b.enabled && b.awoken).ToList(); }
 
         static void Each(string method)
         {
