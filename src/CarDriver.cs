@@ -152,7 +152,7 @@ public class CarDriver : MonoBehaviour
                     RearRightWheel.motorTorque = revMaxTroque*-1;
                     FrontLeftWheel.motorTorque = revMaxTroque*-1;
                     FrontRightWheel.motorTorque = revMaxTroque*-1;
-                    rb.AddForce(transform.up * (revMaxTroque * -1));
+                    rb.AddForce(transform.right * (revMaxTroque * -1));
                 }
             }
             else

@@ -141,6 +141,8 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     {
         string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 
+        if (bannerViewTop != null)
+            bannerViewTop.Destroy();
         bannerViewTop = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
 
         bannerViewTop.AdLoaded += HandleAdLoaded;

@@ -50,6 +50,7 @@ public class PlayArea : MonoBehaviour {
 	public Button Right;
 
 	int PLR;
+	bool levelRaised;
 
 	public Text timer;
 	private int seconds = 0;
@@ -183,6 +184,7 @@ public class PlayArea : MonoBehaviour {
 
 	public void levelUpValueSet() {
 		int value = PlayerPrefs.GetInt("ParkingPlace");
+		levelRaised = value != 15;
 		if(value == 15)
 		{
 			return;
@@ -316,7 +318,7 @@ public class PlayArea : MonoBehaviour {
 		Pause.enabled = false;
 		SelectLevel.enabled = false;
 		int PP = PlayerPrefs.GetInt("ParkingPlace");
-		PlayerPrefs.SetInt("ParkingPlace",PP-1);
+		PlayerPrefs.SetInt("ParkingPlace",levelRaised ? PP-1 : PP);
 		Levels();
 	}
 
@@ -835,7 +837,8 @@ public class PlayArea : MonoBehaviour {
 			UserCar[4].transform.position = new Vector3(-20.943F,-2.594F,-3.407F);
 			UserCar[4].transform.rotation = Quaternion.Euler(355,215,0);
 			UserCar[4].GetComponent<CarDriver>().enabled = false;
-			UserCar[4].AddComponent<SnowContainer>();
+			if(UserCar[4].GetComponent<SnowContainer>() == null)
+				UserCar[4].AddComponent<SnowContainer>();
 		}
 		else if(PlayerPrefs.GetInt("ParkingPlace") == 10)
 		{
@@ -860,7 +863,8 @@ public class PlayArea : MonoBehaviour {
 			UserCar[4].transform.position = new Vector3(2.124F,-3.787F,56.725F);
 			UserCar[4].transform.rotation = Quaternion.Euler(0,205,0);
 			UserCar[4].GetComponent<CarDriver>().enabled = false;
-			UserCar[4].AddComponent<SnowContainer>();
+			if(UserCar[4].GetComponent<SnowContainer>() == null)
+				UserCar[4].AddComponent<SnowContainer>();
 		}
 		else if(PlayerPrefs.GetInt("ParkingPlace") == 12)
 		{
@@ -886,7 +890,8 @@ public class PlayArea : MonoBehaviour {
 			UserCar[4].transform.position = new Vector3(5.799F,-2.946F,11.324F);
 			UserCar[4].transform.rotation = Quaternion.Euler(0,136,0);
 			UserCar[4].GetComponent<CarDriver>().enabled = false;
-			UserCar[4].AddComponent<SnowContainer>();
+			if(UserCar[4].GetComponent<SnowContainer>() == null)
+				UserCar[4].AddComponent<SnowContainer>();
 		}
 
 		GetComponent<BodyRotation> ().resetTruckBody ();

@@ -162,6 +162,7 @@ public class SelectCar : MonoBehaviour {
 
     public void PrivacyPolicyClick()
     {
+        ClickSound();
         Application.OpenURL("http://games.example/Privacy_policy.php");
     }
 }

@@ -76,9 +76,9 @@ public class JobTests
     public void Job06_AdsAreShownAndHiddenAndTheHandlersPrint()
     {
         Start();
-        Do("click showB", "click HideBannerAds", "click showBT", "click HideBT", "click showI", "click showIV");
+        Do("click showB", "click HideBannerAds", "click showBT", "click showBT", "click HideBT", "click showI", "click showIV");
         string printed = Output.ToString();
-        foreach (string line in new[] { "banner YOUR_BANNER_AD_UNIT_ID shown at Bottom", "hidden at Bottom", "shown at Top", "hidden at Top",
+        foreach (string line in new[] { "banner YOUR_BANNER_AD_UNIT_ID shown at Bottom", "hidden at Bottom", "shown at Top", "removed from Top", "hidden at Top",
             "HandleAdLoaded event received.", "interstitial YOUR_INTERSTITIAL_AD_UNIT_ID shown", "HandleInterstitialOpened event received",
             "HandleInterstitialClosing event received", "HandleInterstitialClosed event received" })
             Assert.Contains(line, printed);
@@ -254,6 +254,10 @@ public class JobTests
         Assert.True(Get<Canvas>("LevelCompleted").enabled);
         Assert.Equal(6, PlayerPrefs.GetInt("unlockLevel"));
         Assert.Null(GameObject.FindGameObjectWithTag("Handle_4").GetComponent<Rigidbody>());
+
+        Begin(9);
+        Do("click PauseClick", "click RestartClick");
+        Assert.Single(GameObject.Find("Snow_Plow_5").GetComponents<SnowContainer>());
     }
 
     [Fact]

@@ -1,6 +1,6 @@
 // Stand-in for the ad SDK's platform client. No ad network is reachable, so it serves a blank test
-// ad: a load succeeds, a banner's show and hide print a line, and an interstitial's show prints a
-// line and, with no one there to dismiss it, opens and closes at once.
+// ad: a load succeeds, a banner's show, hide and destroy print a line, and an interstitial's show
+// prints a line and, with no one there to dismiss it, opens and closes at once.
 using System;
 using GoogleMobileAds.Api;
 
@@ -26,7 +26,11 @@ namespace GoogleMobileAds.Common
 
         public void ShowBannerView() { Console.WriteLine("Ad: banner " + unitId + " shown at " + position); }
         public void HideBannerView() { Console.WriteLine("Ad: banner " + unitId + " hidden at " + position); }
-        public void DestroyBannerView() { loaded = false; }
+        public void DestroyBannerView()
+        {
+            loaded = false;
+            Console.WriteLine("Ad: banner " + unitId + " removed from " + position);
+        }
 
         public bool IsLoaded() { return loaded; }
 
