@@ -75,11 +75,10 @@ public class CarDriver : MonoBehaviour
     //Accelarate Car
     public void moveCar()
     {
-        GameObject forsoundff = GameObject.Find("forSound");
-        BGSound myScriptvvv = forsoundff.GetComponent<BGSound>();
+        BGSound bgSound = GameObject.Find("forSound").GetComponent<BGSound>();
         // Only the driven truck reports its speed, or the idle trucks would overwrite it.
         if (GameObject.Find("MainCamera").GetComponent<PlayArea>().UserCar[PlayerPrefs.GetInt("MySnowTruck")] == gameObject)
-            myScriptvvv.CurentSpeed = (int)speed;
+            bgSound.CurentSpeed = (int)speed;
 
         if (forCheck == true || Input.GetKey("up"))
         {            
@@ -181,9 +180,9 @@ public class CarDriver : MonoBehaviour
         }
 
 
-        int g = PlayerPrefs.GetInt("Controller");
+        int controller = PlayerPrefs.GetInt("Controller");
 
-        if(g==2)
+        if(controller==2)
         {     
         //left , right steering test     
             if (leftCheckB == true || Input.GetKey("left"))
@@ -212,7 +211,7 @@ public class CarDriver : MonoBehaviour
             
 
         }
-        else if (g==1)
+        else if (controller==1)
         {
             float tiltAroundX = Input.acceleration.x;
 
@@ -221,7 +220,7 @@ public class CarDriver : MonoBehaviour
             currentsteer= tiltAroundX*tiltangle;
         }
 
-        else if(g==0)
+        else if(controller==0)
         {
             if (leftCheck == true)
             {
@@ -271,14 +270,12 @@ public class CarDriver : MonoBehaviour
             if (PlayerPrefs.GetInt("MySnowTruck") == 5)
             {
 
-                int chcho = PlayerPrefs.GetInt("soundImage");
+                int soundImage = PlayerPrefs.GetInt("soundImage");
 
-                if (chcho != 1)
+                if (soundImage != 1)
                 {
 
-                    GameObject ACdc = GameObject.Find("forSound");
-                    BGSound myScriptscdsc = ACdc.GetComponent<BGSound>();
-                    myScriptscdsc.IsACCELARATING = true;
+                    GameObject.Find("forSound").GetComponent<BGSound>().IsACCELARATING = true;
                    
                 }
             }
@@ -291,14 +288,12 @@ public class CarDriver : MonoBehaviour
             if (PlayerPrefs.GetInt("MySnowTruck") == 5)
             {
 
-                int chcho = PlayerPrefs.GetInt("soundImage");
+                int soundImage = PlayerPrefs.GetInt("soundImage");
 
-                if (chcho != 1)
+                if (soundImage != 1)
                 {
 
-                    GameObject ACdc = GameObject.Find("forSound");
-                    BGSound myScriptscdsc = ACdc.GetComponent<BGSound>();
-                    myScriptscdsc.IsACCELARATING = true;
+                    GameObject.Find("forSound").GetComponent<BGSound>().IsACCELARATING = true;
                    
                 }
             }
@@ -307,9 +302,7 @@ public class CarDriver : MonoBehaviour
         {
             forCheck = false;
             revCheck = false;
-            GameObject forsound = GameObject.Find("forSound");
-            BGSound myScriptss = forsound.GetComponent<BGSound>();
-            myScriptss.IsACCELARATING = false;
+            GameObject.Find("forSound").GetComponent<BGSound>().IsACCELARATING = false;
             
         }
     }
@@ -317,9 +310,7 @@ public class CarDriver : MonoBehaviour
     {
         forCheck = false;
         revCheck = false;
-        GameObject forsound22 = GameObject.Find("forSound");
-        BGSound myScriptss22 = forsound22.GetComponent<BGSound>();
-        myScriptss22.IsACCELARATING = false;
+        GameObject.Find("forSound").GetComponent<BGSound>().IsACCELARATING = false;
 
     }
 
@@ -396,122 +387,116 @@ public class CarDriver : MonoBehaviour
                 {
 
                     //first park
-                    int g = PlayerPrefs.GetInt("ParkingPlace");
-                    if (g == 5)
+                    int level = PlayerPrefs.GetInt("ParkingPlace");
+                    if (level == 5)
                     {
                         transform.position = new Vector3(6.23f, -2.919f, 11.2584f);
                         transform.rotation = Quaternion.Euler(0, 47, 0);
-                        GameObject fifteenOr1 = GameObject.FindGameObjectWithTag("Handle_4");
-                        fifteenOr1.GetComponent<CapsuleCollider>().enabled = true;
-                        fifteenOr1.gameObject.transform.parent = null;
-                        fifteenOr1.AddComponent<Rigidbody>();
-                        GameObject findczz = GameObject.Find("MainCamera");
-                        PlayArea cameraControllerz = findczz.GetComponent<PlayArea>();
-                        cameraControllerz.Jscript.angle = 90;
+                        GameObject handle4 = GameObject.FindGameObjectWithTag("Handle_4");
+                        handle4.GetComponent<CapsuleCollider>().enabled = true;
+                        handle4.gameObject.transform.parent = null;
+                        handle4.AddComponent<Rigidbody>();
+                        PlayArea playArea = GameObject.Find("MainCamera").GetComponent<PlayArea>();
+                        playArea.Jscript.angle = 90;
                         ParkPlace = false;
                     }
 
                     //2 PArk
-                    else if (g == 7)
+                    else if (level == 7)
                     {
-                        GameObject findczzd = GameObject.Find("MainCamera");
-                        PlayArea cameraControllers = findczzd.GetComponent<PlayArea>();
+                        PlayArea playArea = GameObject.Find("MainCamera").GetComponent<PlayArea>();
                         transform.position = new Vector3(2.82f, -2.321f, -8.581523f);
                         transform.rotation = Quaternion.Euler(0, 340, 0);
-                        cameraControllers.Jscript.angle = 45;
-                        cameraControllers.Jscript.distance = 1.2f;
-                        GameObject fifteenOr87 = GameObject.FindGameObjectWithTag("Handle_5");
-                        cameraControllers.GetComponent<BodyRotation>().RotationSlider[7].gameObject.SetActive(true);
-                        cameraControllers.GetComponent<BodyRotation>().RotationSlider[8].gameObject.SetActive(true);
-                        fifteenOr87.GetComponent<CapsuleCollider>().enabled = true;
-                        fifteenOr87.gameObject.transform.parent = null;
-                        fifteenOr87.AddComponent<Rigidbody>();
+                        playArea.Jscript.angle = 45;
+                        playArea.Jscript.distance = 1.2f;
+                        GameObject handle5 = GameObject.FindGameObjectWithTag("Handle_5");
+                        playArea.GetComponent<BodyRotation>().RotationSlider[7].gameObject.SetActive(true);
+                        playArea.GetComponent<BodyRotation>().RotationSlider[8].gameObject.SetActive(true);
+                        handle5.GetComponent<CapsuleCollider>().enabled = true;
+                        handle5.gameObject.transform.parent = null;
+                        handle5.AddComponent<Rigidbody>();
 
                         ParkPlace = false;
                     }
 
                     //3 Park
-                    else if (g == 8)
+                    else if (level == 8)
                     {
-                        GameObject findczzd419 = GameObject.Find("MainCamera");
-                        PlayArea cameraControllers419 = findczzd419.GetComponent<PlayArea>();
+                        PlayArea playArea = GameObject.Find("MainCamera").GetComponent<PlayArea>();
                         transform.position = new Vector3(6.05f, -2.843f, 11.469f);
                         transform.rotation = Quaternion.Euler(0, 320, 0);
 
-                        cameraControllers419.GetComponent<BodyRotation>().RotationSlider[0].gameObject.SetActive(true);
-                        cameraControllers419.GetComponent<BodyRotation>().RotationSlider[1].gameObject.SetActive(true);
-                        cameraControllers419.GetComponent<BodyRotation>().RotationSlider[2].gameObject.SetActive(true);
-                        cameraControllers419.GetComponent<BodyRotation>().RotationSlider[3].gameObject.SetActive(true);
+                        playArea.GetComponent<BodyRotation>().RotationSlider[0].gameObject.SetActive(true);
+                        playArea.GetComponent<BodyRotation>().RotationSlider[1].gameObject.SetActive(true);
+                        playArea.GetComponent<BodyRotation>().RotationSlider[2].gameObject.SetActive(true);
+                        playArea.GetComponent<BodyRotation>().RotationSlider[3].gameObject.SetActive(true);
 
-                        cameraControllers419.SteeringB.enabled = false;
-                        cameraControllers419.AccB.enabled = false;
-                        cameraControllers419.BrakeB.enabled = false;
+                        playArea.SteeringB.enabled = false;
+                        playArea.AccB.enabled = false;
+                        playArea.BrakeB.enabled = false;
 
                         ParkPlace = false;
                     }
 
                     //4 Park
-                    else if (g == 9)
+                    else if (level == 9)
                     {
                         transform.position = new Vector3(-21.315f, -2.509f, -3.034f);
                         transform.rotation = Quaternion.Euler(0, 125, 0);
-                        GameObject findczzd419944 = GameObject.Find("MainCamera");
-                        PlayArea cameraControllers419944 = findczzd419944.GetComponent<PlayArea>();
-                        cameraControllers419944.Jscript.angle = 90;
-                        cameraControllers419944.GetComponent<BodyRotation>().RotationSlider[5].gameObject.SetActive(true);
-                        cameraControllers419944.GetComponent<BodyRotation>().RotationSlider[6].gameObject.SetActive(true);
+                        PlayArea playArea = GameObject.Find("MainCamera").GetComponent<PlayArea>();
+                        playArea.Jscript.angle = 90;
+                        playArea.GetComponent<BodyRotation>().RotationSlider[5].gameObject.SetActive(true);
+                        playArea.GetComponent<BodyRotation>().RotationSlider[6].gameObject.SetActive(true);
 
-                        cameraControllers419944.SteeringB.enabled = false;
-                        cameraControllers419944.AccB.enabled = false;
-                        cameraControllers419944.BrakeB.enabled = false;
-                        GameObject fifteenOr1 = GameObject.FindGameObjectWithTag("Handle_4");
-                        fifteenOr1.GetComponent<CapsuleCollider>().enabled = true;
-                        fifteenOr1.AddComponent<Rigidbody>();
-                        fifteenOr1.transform.parent = null;
+                        playArea.SteeringB.enabled = false;
+                        playArea.AccB.enabled = false;
+                        playArea.BrakeB.enabled = false;
+                        GameObject handle4 = GameObject.FindGameObjectWithTag("Handle_4");
+                        handle4.GetComponent<CapsuleCollider>().enabled = true;
+                        handle4.AddComponent<Rigidbody>();
+                        handle4.transform.parent = null;
                         ParkPlace = false;
                     }
 
                     //5 Park
-                    else if (g == 10)
+                    else if (level == 10)
                     {
                         transform.position = new Vector3(11.44f, -3.852f, 26.561f);
                         transform.rotation = Quaternion.Euler(0, 190, 0);
-                        GameObject fifteenOr187 = GameObject.FindGameObjectWithTag("Handle_5");
-                        fifteenOr187.GetComponent<CapsuleCollider>().enabled = true;
-                        fifteenOr187.gameObject.transform.parent = null;
-                        fifteenOr187.AddComponent<Rigidbody>();
+                        GameObject handle5 = GameObject.FindGameObjectWithTag("Handle_5");
+                        handle5.GetComponent<CapsuleCollider>().enabled = true;
+                        handle5.gameObject.transform.parent = null;
+                        handle5.AddComponent<Rigidbody>();
 
-                        GameObject findczzd4199 = GameObject.Find("MainCamera");
-                        PlayArea cameraControllers419943 = findczzd4199.GetComponent<PlayArea>();
-                        cameraControllers419943.Jscript.angle = 45;
-                        cameraControllers419943.Jscript.distance = 1.2f;
-                        cameraControllers419943.GetComponent<BodyRotation>().RotationSlider[7].gameObject.SetActive(true);
-                        cameraControllers419943.GetComponent<BodyRotation>().RotationSlider[8].gameObject.SetActive(true);
+                        PlayArea playArea = GameObject.Find("MainCamera").GetComponent<PlayArea>();
+                        playArea.Jscript.angle = 45;
+                        playArea.Jscript.distance = 1.2f;
+                        playArea.GetComponent<BodyRotation>().RotationSlider[7].gameObject.SetActive(true);
+                        playArea.GetComponent<BodyRotation>().RotationSlider[8].gameObject.SetActive(true);
 
-                        cameraControllers419943.SteeringB.enabled = false;
-                        cameraControllers419943.AccB.enabled = false;
-                        cameraControllers419943.BrakeB.enabled = false;
+                        playArea.SteeringB.enabled = false;
+                        playArea.AccB.enabled = false;
+                        playArea.BrakeB.enabled = false;
 
                         ParkPlace = false;
                     }
 
                     //6 Park
-                    else if (g == 11)
+                    else if (level == 11)
                     {
-                        GameObject findczzd419942 = GameObject.Find("MainCamera");
-                        PlayArea cameraControllers419942 = findczzd419942.GetComponent<PlayArea>();
+                        PlayArea playArea = GameObject.Find("MainCamera").GetComponent<PlayArea>();
                         transform.position = new Vector3(1.713f, -3.673f, 57.209f);
                         transform.rotation = Quaternion.Euler(0, 30, 0);
-                        cameraControllers419942.Jscript.angle = 135;
-                        cameraControllers419942.Jscript.distance = 1.8f;
-                        cameraControllers419942.GetComponent<BodyRotation>().RotationSlider[0].gameObject.SetActive(true);
-                        cameraControllers419942.GetComponent<BodyRotation>().RotationSlider[1].gameObject.SetActive(true);
-                        cameraControllers419942.GetComponent<BodyRotation>().RotationSlider[2].gameObject.SetActive(true);
-                        cameraControllers419942.GetComponent<BodyRotation>().RotationSlider[3].gameObject.SetActive(true);
+                        playArea.Jscript.angle = 135;
+                        playArea.Jscript.distance = 1.8f;
+                        playArea.GetComponent<BodyRotation>().RotationSlider[0].gameObject.SetActive(true);
+                        playArea.GetComponent<BodyRotation>().RotationSlider[1].gameObject.SetActive(true);
+                        playArea.GetComponent<BodyRotation>().RotationSlider[2].gameObject.SetActive(true);
+                        playArea.GetComponent<BodyRotation>().RotationSlider[3].gameObject.SetActive(true);
 
-                        cameraControllers419942.SteeringB.enabled = false;
-                        cameraControllers419942.AccB.enabled = false;
-                        cameraControllers419942.BrakeB.enabled = false;
+                        playArea.SteeringB.enabled = false;
+                        playArea.AccB.enabled = false;
+                        playArea.BrakeB.enabled = false;
 
                         ParkPlace = false;
                     }
@@ -519,76 +504,72 @@ public class CarDriver : MonoBehaviour
 
 
                     //7 Park
-                    else if (g == 12)
+                    else if (level == 12)
                     {
                         transform.position = new Vector3(-20.587f, -2.574f, -0.694f);
                         transform.rotation = Quaternion.Euler(0, 111, 0);
-                        GameObject fifteenOr187f = GameObject.FindGameObjectWithTag("Handle_5");
-                        fifteenOr187f.GetComponent<CapsuleCollider>().enabled = true;
-                        fifteenOr187f.gameObject.transform.parent = null;
-                        fifteenOr187f.AddComponent<Rigidbody>();
+                        GameObject handle5 = GameObject.FindGameObjectWithTag("Handle_5");
+                        handle5.GetComponent<CapsuleCollider>().enabled = true;
+                        handle5.gameObject.transform.parent = null;
+                        handle5.AddComponent<Rigidbody>();
 
-                        GameObject findczzd41994011zzz = GameObject.Find("MainCamera");
-                        PlayArea cameraControllers41994011zzz = findczzd41994011zzz.GetComponent<PlayArea>();
-                        cameraControllers41994011zzz.Jscript.angle = 45;
-                        cameraControllers41994011zzz.Jscript.distance = 1.2f;
-                        cameraControllers41994011zzz.GetComponent<BodyRotation>().RotationSlider[7].gameObject.SetActive(true);
-                        cameraControllers41994011zzz.GetComponent<BodyRotation>().RotationSlider[8].gameObject.SetActive(true);
+                        PlayArea playArea = GameObject.Find("MainCamera").GetComponent<PlayArea>();
+                        playArea.Jscript.angle = 45;
+                        playArea.Jscript.distance = 1.2f;
+                        playArea.GetComponent<BodyRotation>().RotationSlider[7].gameObject.SetActive(true);
+                        playArea.GetComponent<BodyRotation>().RotationSlider[8].gameObject.SetActive(true);
 
-                        cameraControllers41994011zzz.SteeringB.enabled = false;
-                        cameraControllers41994011zzz.AccB.enabled = false;
-                        cameraControllers41994011zzz.BrakeB.enabled = false;
+                        playArea.SteeringB.enabled = false;
+                        playArea.AccB.enabled = false;
+                        playArea.BrakeB.enabled = false;
                         ParkPlace = false;
                     }
 
                     //8 Park
-                    else if (g == 14)
+                    else if (level == 14)
                     {
                         transform.position = new Vector3(0.413f, -3.747f, 55.415f);
                         transform.rotation = Quaternion.Euler(0, 300, 0);
-                        GameObject fifteenOr1438 = GameObject.FindGameObjectWithTag("Handle_4");
-                        fifteenOr1438.GetComponent<CapsuleCollider>().enabled = true;
-                        fifteenOr1438.gameObject.transform.parent = null;
-                        fifteenOr1438.AddComponent<Rigidbody>();
+                        GameObject handle4 = GameObject.FindGameObjectWithTag("Handle_4");
+                        handle4.GetComponent<CapsuleCollider>().enabled = true;
+                        handle4.gameObject.transform.parent = null;
+                        handle4.AddComponent<Rigidbody>();
 
-                        GameObject findczzd4181 = GameObject.Find("MainCamera");
-                        PlayArea cameraControllers4181 = findczzd4181.GetComponent<PlayArea>();
-                        cameraControllers4181.Jscript.angle = 90;
+                        PlayArea playArea = GameObject.Find("MainCamera").GetComponent<PlayArea>();
+                        playArea.Jscript.angle = 90;
                         ParkPlace = false;
                     }
 
                     //9 Park
-                    else if (g == 15)
+                    else if (level == 15)
                     {
                         transform.position = new Vector3(-20.587f, -2.574f, -0.694f);
                         transform.rotation = Quaternion.Euler(0, 111, 0);
-                        GameObject fifteenOr1874 = GameObject.FindGameObjectWithTag("Handle_5");
-                        fifteenOr1874.GetComponent<CapsuleCollider>().enabled = true;
-                        fifteenOr1874.gameObject.transform.parent = null;
-                        fifteenOr1874.AddComponent<Rigidbody>();
+                        GameObject handle5 = GameObject.FindGameObjectWithTag("Handle_5");
+                        handle5.GetComponent<CapsuleCollider>().enabled = true;
+                        handle5.gameObject.transform.parent = null;
+                        handle5.AddComponent<Rigidbody>();
 
                        
-                        GameObject findczzd4199417 = GameObject.Find("MainCamera");
-                        PlayArea cameraControllers419941 = findczzd4199417.GetComponent<PlayArea>();
-                        cameraControllers419941.Jscript.angle = 45;
-                        cameraControllers419941.Jscript.distance = 1.2f;
-                        cameraControllers419941.GetComponent<BodyRotation>().RotationSlider[7].gameObject.SetActive(true);
-                        cameraControllers419941.GetComponent<BodyRotation>().RotationSlider[8].gameObject.SetActive(true);
+                        PlayArea playArea = GameObject.Find("MainCamera").GetComponent<PlayArea>();
+                        playArea.Jscript.angle = 45;
+                        playArea.Jscript.distance = 1.2f;
+                        playArea.GetComponent<BodyRotation>().RotationSlider[7].gameObject.SetActive(true);
+                        playArea.GetComponent<BodyRotation>().RotationSlider[8].gameObject.SetActive(true);
 
-                        cameraControllers419941.SteeringB.enabled = false;
-                        cameraControllers419941.AccB.enabled = false;
-                        cameraControllers419941.BrakeB.enabled = false;
+                        playArea.SteeringB.enabled = false;
+                        playArea.AccB.enabled = false;
+                        playArea.BrakeB.enabled = false;
 
                         PlayerPrefs.SetInt("GameOver", 123);
                         ParkPlace = false;
                     }
                     else if (PlayerPrefs.GetInt("GameOver") == 123)
                     {
-                        GameObject findczzd4199417zz = GameObject.Find("MainCamera");
-                        GameOver cameraControllers419941zz = findczzd4199417zz.GetComponent<GameOver>();
-                        cameraControllers419941zz.gameover();
-                        findczzd4199417zz.GetComponent<PlayArea>().levelUpValueSet();
-                        findczzd4199417zz.GetComponent<SteeringWheel>().enabled = false;
+                        GameObject mainCamera = GameObject.Find("MainCamera");
+                        mainCamera.GetComponent<GameOver>().gameover();
+                        mainCamera.GetComponent<PlayArea>().levelUpValueSet();
+                        mainCamera.GetComponent<SteeringWheel>().enabled = false;
 
 
 
@@ -601,19 +582,18 @@ public class CarDriver : MonoBehaviour
             else if (WheelHitFL.collider.gameObject.tag == "TakeSnow" && WheelHitFR.collider.gameObject.tag == "TakeSnow"
                 && WheelHitRL.collider.gameObject.tag == "TakeSnow" && WheelHitRR.collider.gameObject.tag == "TakeSnow" && TakeSnow == true)
             {
-                GameObject findczzd41995 = GameObject.Find("MainCamera");
-                PlayArea cameraController1 = findczzd41995.GetComponent<PlayArea>();
-                cameraController1.Jscript.angle = 90;
+                PlayArea playArea = GameObject.Find("MainCamera").GetComponent<PlayArea>();
+                playArea.Jscript.angle = 90;
 
                 if (PlayerPrefs.GetInt("ParkingPlace") == 3 || PlayerPrefs.GetInt("ParkingPlace") == 5|| PlayerPrefs.GetInt("ParkingPlace") == 14)
                 {
-                    cameraController1.GetComponent<BodyRotation>().RotationSlider[5].gameObject.SetActive(true);
-                    cameraController1.GetComponent<BodyRotation>().RotationSlider[6].gameObject.SetActive(true);
+                    playArea.GetComponent<BodyRotation>().RotationSlider[5].gameObject.SetActive(true);
+                    playArea.GetComponent<BodyRotation>().RotationSlider[6].gameObject.SetActive(true);
                     TakeSnow = false;
                 }
                 else if (PlayerPrefs.GetInt("ParkingPlace") == 4)
                 {
-                    cameraController1.GetComponent<BodyRotation>().RotationSlider[4].gameObject.SetActive(true);
+                    playArea.GetComponent<BodyRotation>().RotationSlider[4].gameObject.SetActive(true);
                     TakeSnow = false;
                 }
 
@@ -622,14 +602,14 @@ public class CarDriver : MonoBehaviour
                 {
                     transform.position = new Vector3(5.314f, -2.870f, 10.879f);
                     transform.rotation = Quaternion.Euler(0, 50, 0);
-                    cameraController1.GetComponent<BodyRotation>().RotationSlider[0].gameObject.SetActive(true);
-                    cameraController1.GetComponent<BodyRotation>().RotationSlider[1].gameObject.SetActive(true);
-                    cameraController1.GetComponent<BodyRotation>().RotationSlider[2].gameObject.SetActive(true);
-                    cameraController1.GetComponent<BodyRotation>().RotationSlider[3].gameObject.SetActive(true);
+                    playArea.GetComponent<BodyRotation>().RotationSlider[0].gameObject.SetActive(true);
+                    playArea.GetComponent<BodyRotation>().RotationSlider[1].gameObject.SetActive(true);
+                    playArea.GetComponent<BodyRotation>().RotationSlider[2].gameObject.SetActive(true);
+                    playArea.GetComponent<BodyRotation>().RotationSlider[3].gameObject.SetActive(true);
 
-                    cameraController1.SteeringB.enabled = false;
-                    cameraController1.AccB.enabled = false;
-                    cameraController1.BrakeB.enabled = false;
+                    playArea.SteeringB.enabled = false;
+                    playArea.AccB.enabled = false;
+                    playArea.BrakeB.enabled = false;
                     TakeSnow = false;
                 }
             }
@@ -642,13 +622,12 @@ public class CarDriver : MonoBehaviour
     {
         if (other.gameObject.tag == "Water")
         {
-            GameObject findczzd4199 = GameObject.Find("MainCamera");
-            PlayArea cameraController = findczzd4199.GetComponent<PlayArea>();
-            cameraController.LevelFailed.enabled = true;
+            PlayArea playArea = GameObject.Find("MainCamera").GetComponent<PlayArea>();
+            playArea.LevelFailed.enabled = true;
             //water pop up
-            cameraController.LevelFailed.GetComponentInChildren<Animation>().Play("FAILED");
-            cameraController.StopCoroutine("GoTimer");
-            cameraController.StopAllCoroutines();
+            playArea.LevelFailed.GetComponentInChildren<Animation>().Play("FAILED");
+            playArea.StopCoroutine("GoTimer");
+            playArea.StopAllCoroutines();
 
 
 
