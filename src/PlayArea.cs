@@ -17,7 +17,7 @@ public class PlayArea : MonoBehaviour {
 	public Transform[] LevelPark;
 	public List<Transform> LevelPP;
 
-	int cc;
+	int cameraView;
 	public Camera[] CameraFront;
 	public RawImage[] locks;
 	public RawImage[] StarsC;
@@ -49,7 +49,7 @@ public class PlayArea : MonoBehaviour {
 	public Button Left;
 	public Button Right;
 
-	int PLR;
+	int panelPosition;
 	bool levelRaised;
 
 	public Text timer;
@@ -71,7 +71,7 @@ public class PlayArea : MonoBehaviour {
 			PlayerPrefs.SetInt("123456",100);
 		}
 
-		PLR = 0;
+		panelPosition = 0;
 
 		PlayAreaMenu.enabled = false;
 		SelectLevel.enabled = true;
@@ -168,9 +168,7 @@ public class PlayArea : MonoBehaviour {
 				TimesUp.enabled=false;
 				LevelFailed.enabled = true;
 				LevelFailed.GetComponentInChildren<Animation>().Play("FAILED");
-				GameObject foo1 = GameObject.Find("forSound"); 
-				BGSound snd = foo1.GetComponent<BGSound>();
-				snd.CarEngineStop();
+				GameObject.Find("forSound").GetComponent<BGSound>().CarEngineStop();
 				yield return new WaitForSeconds(.5f);
 				StopCoroutine("GoTimer");
 				StopAllCoroutines();
@@ -202,44 +200,44 @@ public class PlayArea : MonoBehaviour {
 	{
 		ClickSound ();
 
-		if(cc == 0)
+		if(cameraView == 0)
 		{
 			foreach(Camera cam in CameraFront)
 				cam.enabled = false;
 
 			CameraFront[PlayerPrefs.GetInt("MySnowTruck")].enabled = true;
-			cc=2;
+			cameraView=2;
 			GetComponent<Camera>().enabled = false;
 		}
 
-		else if(cc == 1)
+		else if(cameraView == 1)
 		{
 			foreach(Camera cam in CameraFront)
 				cam.enabled = false;
 			Jscript.height=.5f;
 			Jscript.distance=1f;
 			Jscript.angle=0;
-			cc=0;
+			cameraView=0;
 			GetComponent<Camera>().enabled = true;
 		}
-		else if(cc == 2)
+		else if(cameraView == 2)
 		{
 			foreach(Camera cam in CameraFront)
 				cam.enabled = false;
 			Jscript.height=.5f;
 			Jscript.distance=1f;
 			Jscript.angle=90;
-			cc=3;
+			cameraView=3;
 			GetComponent<Camera>().enabled = true;
 		}
-		else if(cc == 3)
+		else if(cameraView == 3)
 		{
 			foreach(Camera cam in CameraFront)
 				cam.enabled = false;
 			Jscript.height=.8f;
 			Jscript.distance=2f;
 			Jscript.angle=0;
-			cc=1;
+			cameraView=1;
 			GetComponent<Camera>().enabled = true;
 		}
 	}
@@ -252,9 +250,7 @@ public class PlayArea : MonoBehaviour {
 		ClickSound ();
 		StopCoroutine("GoTimer");
 		Pause.enabled = true;
-		GameObject foo = GameObject.Find("forSound"); 
-		BGSound sn = foo.GetComponent<BGSound>();
-		sn.CarEngineStop();
+		GameObject.Find("forSound").GetComponent<BGSound>().CarEngineStop();
 	}
 
 	public void ResumeClick()
@@ -265,9 +261,7 @@ public class PlayArea : MonoBehaviour {
 		Pause.enabled = false;
 		int Vol = PlayerPrefs.GetInt("soundImage");
 		if (Vol != 1) {
-			GameObject foo = GameObject.Find("forSound"); 
-			BGSound snd1 = foo.GetComponent<BGSound> ();
-			snd1.CarEnginePlay();
+			GameObject.Find("forSound").GetComponent<BGSound>().CarEnginePlay();
 		}
 	}
 
@@ -280,16 +274,13 @@ public class PlayArea : MonoBehaviour {
 	public void rateusclick()
 	{
 		ClickSound ();
-		GameObject foo = GameObject.Find("Add"); 
-		GoogleMobileAdsDemoScript sn = foo.GetComponent<GoogleMobileAdsDemoScript>();
-		sn.RateUsLink();
+		GameObject.Find("Add").GetComponent<GoogleMobileAdsDemoScript>().RateUsLink();
 	}
 	public void SelectLevelClick()
 	{
-		GameObject foo = GameObject.Find("forSound"); 
-		BGSound sn = foo.GetComponent<BGSound>();
-		sn.CarEngineStop();
-		sn.StopCarEngineSound ();
+		BGSound bgSound = GameObject.Find("forSound").GetComponent<BGSound>();
+		bgSound.CarEngineStop();
+		bgSound.StopCarEngineSound ();
 		ClickSound ();
 		Panel1.GetComponent<RectTransform>().offsetMin = new Vector2(0,0);
 		Panel1.GetComponent<RectTransform>().offsetMax = new Vector2(0,0);
@@ -303,14 +294,12 @@ public class PlayArea : MonoBehaviour {
 		setLockTexture();
 		setStars();
 		setScoreTime();
-		PLR = 0;
+		panelPosition = 0;
 		Time.timeScale = 1;
 	}
 	public void RetryClick()
 	{
-		GameObject foo = GameObject.Find("forSound"); 
-		BGSound sn = foo.GetComponent<BGSound>();
-		sn.CarEngineStop();
+		GameObject.Find("forSound").GetComponent<BGSound>().CarEngineStop();
 		ClickSound ();
 		LevelFailed.enabled = false;
 		LevelCompleted.enabled = false;
@@ -324,9 +313,7 @@ public class PlayArea : MonoBehaviour {
 
 	public void RestartClick()
 	{
-		GameObject foo = GameObject.Find("forSound"); 
-		BGSound sn = foo.GetComponent<BGSound>();
-		sn.CarEngineStop();
+		GameObject.Find("forSound").GetComponent<BGSound>().CarEngineStop();
 		ClickSound ();
 		Pause.enabled = false;
 		LevelFailed.enabled = false;
@@ -335,9 +322,7 @@ public class PlayArea : MonoBehaviour {
 
 	public void NextLevelClick()
 	{
-		GameObject foo = GameObject.Find("forSound"); 
-		BGSound sn = foo.GetComponent<BGSound>();
-		sn.CarEngineStop();
+		GameObject.Find("forSound").GetComponent<BGSound>().CarEngineStop();
 		ClickSound ();
 		LevelFailed.enabled = false;
 		LevelCompleted.enabled = false;
@@ -349,9 +334,7 @@ public class PlayArea : MonoBehaviour {
 	public void moregameclick()
 	{
 		ClickSound ();
-		GameObject foo = GameObject.Find("Add"); 
-		GoogleMobileAdsDemoScript sn1 = foo.GetComponent<GoogleMobileAdsDemoScript>();
-		sn1.MoreGamesLink();
+		GameObject.Find("Add").GetComponent<GoogleMobileAdsDemoScript>().MoreGamesLink();
 	}
 
 
@@ -369,18 +352,16 @@ public class PlayArea : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("MySnowTruck") == 5) {
 		int Vol = PlayerPrefs.GetInt("soundImage");
 		if (Vol != 1) {
-			GameObject foo = GameObject.Find("forSound"); 
-			BGSound sn = foo.GetComponent<BGSound>();
-			sn.StartCarEngineSound();
-			sn.CarEngineStop();
+			BGSound bgSound = GameObject.Find("forSound").GetComponent<BGSound>();
+			bgSound.StartCarEngineSound();
+			bgSound.CarEngineStop();
 		}
 		} else {
 			int Vol = PlayerPrefs.GetInt("soundImage");
 			if (Vol != 1) {
-				GameObject foo = GameObject.Find ("forSound"); 
-				BGSound sn1 = foo.GetComponent<BGSound> ();
-				sn1.CarEnginePlay ();
-				sn1.StopCarEngineSound ();
+				BGSound bgSound = GameObject.Find("forSound").GetComponent<BGSound>();
+				bgSound.CarEnginePlay ();
+				bgSound.StopCarEngineSound ();
 			}
 		}
 		Time.timeScale = 1;
@@ -413,7 +394,7 @@ public class PlayArea : MonoBehaviour {
 		Jscript.height=.4f;
 		Jscript.distance=1f;
 		Jscript.angle=0;
-		cc=0;
+		cameraView=0;
 		foreach(Camera cam in CameraFront)
 			cam.enabled = false;
 
@@ -764,9 +745,7 @@ public class PlayArea : MonoBehaviour {
 
 
 
-		GameObject foo = GameObject.Find("forSound");
-		BGSound sn5 = foo.GetComponent<BGSound>();
-		sn5.MAXSPEED=UserCar[PlayerPrefs.GetInt("MySnowTruck")].GetComponent<CarDriver>().topSpeed;
+		GameObject.Find("forSound").GetComponent<BGSound>().MAXSPEED=UserCar[PlayerPrefs.GetInt("MySnowTruck")].GetComponent<CarDriver>().topSpeed;
 		GetComponent<GameOver>().StartM();
 	
 		GetComponent<SteeringWheel>().enabled=true;
@@ -784,56 +763,56 @@ public class PlayArea : MonoBehaviour {
 		UserCar[PlayerPrefs.GetInt("MySnowTruck")].GetComponent<CarDriver>().TakeSnow = true;
 
 		if (PlayerPrefs.GetInt("ParkingPlace") == 2) {
-			GameObject Level2Snow = GameObject.FindGameObjectWithTag("Handle_3");
-			Level2Snow.GetComponent<MeshRenderer>().enabled=true;
-			Level2Snow.GetComponent<SnowPos>().Reset();
+			GameObject handle3 = GameObject.FindGameObjectWithTag("Handle_3");
+			handle3.GetComponent<MeshRenderer>().enabled=true;
+			handle3.GetComponent<SnowPos>().Reset();
 		}
 		else if(PlayerPrefs.GetInt("ParkingPlace") == 3 || PlayerPrefs.GetInt("ParkingPlace") == 14)
 		{
-			GameObject Level4Snow = GameObject.FindGameObjectWithTag("Handle_4");
-			Level4Snow.GetComponent<MeshRenderer>().enabled=false;
-			Level4Snow.GetComponent<SnowPos>().Reset();
+			GameObject handle4 = GameObject.FindGameObjectWithTag("Handle_4");
+			handle4.GetComponent<MeshRenderer>().enabled=false;
+			handle4.GetComponent<SnowPos>().Reset();
 		}
 		else if(PlayerPrefs.GetInt("ParkingPlace") == 4)
 		{
-			GameObject Level3Snow = GameObject.FindGameObjectWithTag("Handle_3");
-			Level3Snow.GetComponent<MeshRenderer>().enabled=false;
-			Level3Snow.GetComponent<SnowPos>().Reset();
+			GameObject handle3 = GameObject.FindGameObjectWithTag("Handle_3");
+			handle3.GetComponent<MeshRenderer>().enabled=false;
+			handle3.GetComponent<SnowPos>().Reset();
 		}
 		else if(PlayerPrefs.GetInt("ParkingPlace") == 5)
 		{
-			GameObject Level5Snow = GameObject.FindGameObjectWithTag("Handle_4");
-			Level5Snow.GetComponent<MeshRenderer>().enabled=false;
-			Level5Snow.GetComponent<CapsuleCollider>().enabled=false;
-			Level5Snow.GetComponent<SnowPos>().Reset();
+			GameObject handle4 = GameObject.FindGameObjectWithTag("Handle_4");
+			handle4.GetComponent<MeshRenderer>().enabled=false;
+			handle4.GetComponent<CapsuleCollider>().enabled=false;
+			handle4.GetComponent<SnowPos>().Reset();
 		}
 		else if(PlayerPrefs.GetInt("ParkingPlace") == 7)
 		{
-			GameObject Level7Snow = GameObject.FindGameObjectWithTag("Handle_5");
-			Level7Snow.GetComponent<MeshRenderer>().enabled=true;
-			Level7Snow.GetComponent<CapsuleCollider>().enabled=false;
-			Level7Snow.GetComponent<SnowPos>().Reset();
+			GameObject handle5 = GameObject.FindGameObjectWithTag("Handle_5");
+			handle5.GetComponent<MeshRenderer>().enabled=true;
+			handle5.GetComponent<CapsuleCollider>().enabled=false;
+			handle5.GetComponent<SnowPos>().Reset();
 			UserCar[PlayerPrefs.GetInt("MySnowTruck")].GetComponent<CarDriver>().enabled = true;
 		}
 		else if(PlayerPrefs.GetInt("ParkingPlace") == 8)
 		{
 			GameObject Cube = GameObject.Find("Cube1");
 			Cube.tag="Cube1";
-			GameObject Level11Snow = GameObject.FindGameObjectWithTag("Handle_1");
-			Level11Snow.GetComponent<MeshRenderer>().enabled=false;
-			Level11Snow.GetComponent<CapsuleCollider>().enabled=false;
-			Level11Snow.GetComponent<SnowPos>().Reset();
+			GameObject handle1 = GameObject.FindGameObjectWithTag("Handle_1");
+			handle1.GetComponent<MeshRenderer>().enabled=false;
+			handle1.GetComponent<CapsuleCollider>().enabled=false;
+			handle1.GetComponent<SnowPos>().Reset();
 		}
 		else if(PlayerPrefs.GetInt("ParkingPlace") == 9)
 		{
-			GameObject Level9Snow = GameObject.FindGameObjectWithTag("Handle_4");
-			Level9Snow.GetComponent<MeshRenderer>().enabled=true;
-			Level9Snow.GetComponent<SnowPos>().Reset();
+			GameObject handle4 = GameObject.FindGameObjectWithTag("Handle_4");
+			handle4.GetComponent<MeshRenderer>().enabled=true;
+			handle4.GetComponent<SnowPos>().Reset();
 			UserCar[4].SetActive(true);
-			GameObject Level9Snow2 = GameObject.FindGameObjectWithTag("Handle_5");
-			Level9Snow2.GetComponent<MeshRenderer>().enabled=false;
-			Level9Snow2.GetComponent<CapsuleCollider>().enabled=false;
-			Level9Snow2.GetComponent<SnowPos>().Reset();
+			GameObject handle5 = GameObject.FindGameObjectWithTag("Handle_5");
+			handle5.GetComponent<MeshRenderer>().enabled=false;
+			handle5.GetComponent<CapsuleCollider>().enabled=false;
+			handle5.GetComponent<SnowPos>().Reset();
 			UserCar[4].transform.position = new Vector3(-20.943F,-2.594F,-3.407F);
 			UserCar[4].transform.rotation = Quaternion.Euler(355,215,0);
 			UserCar[4].GetComponent<CarDriver>().enabled = false;
@@ -842,24 +821,24 @@ public class PlayArea : MonoBehaviour {
 		}
 		else if(PlayerPrefs.GetInt("ParkingPlace") == 10)
 		{
-			GameObject Level10Snow = GameObject.FindGameObjectWithTag("Handle_5");
-			Level10Snow.GetComponent<MeshRenderer>().enabled=true;
-			Level10Snow.GetComponent<CapsuleCollider>().enabled=false;
-			Level10Snow.GetComponent<SnowPos>().Reset();
+			GameObject handle5 = GameObject.FindGameObjectWithTag("Handle_5");
+			handle5.GetComponent<MeshRenderer>().enabled=true;
+			handle5.GetComponent<CapsuleCollider>().enabled=false;
+			handle5.GetComponent<SnowPos>().Reset();
 			UserCar[PlayerPrefs.GetInt("MySnowTruck")].GetComponent<CarDriver>().enabled = true;
 		}
 		else if(PlayerPrefs.GetInt("ParkingPlace") == 11)
 		{
-			GameObject Level11Snow = GameObject.FindGameObjectWithTag("Handle_1");
-			Level11Snow.GetComponent<MeshRenderer>().enabled=false;
-			Level11Snow.GetComponent<CapsuleCollider>().enabled=false;
-			Level11Snow.GetComponent<SnowPos>().Reset();
+			GameObject handle1 = GameObject.FindGameObjectWithTag("Handle_1");
+			handle1.GetComponent<MeshRenderer>().enabled=false;
+			handle1.GetComponent<CapsuleCollider>().enabled=false;
+			handle1.GetComponent<SnowPos>().Reset();
 			UserCar[4].SetActive(true);
-			GameObject Level9Snow2 = GameObject.FindGameObjectWithTag("Handle_5");
-			Level9Snow2.GetComponent<MeshRenderer>().enabled=false;
-			Level9Snow2.GetComponent<CapsuleCollider>().enabled=false;
-			Level9Snow2.GetComponent<BoxCollider>().enabled=true;
-			Level9Snow2.GetComponent<SnowPos>().Reset();
+			GameObject handle5 = GameObject.FindGameObjectWithTag("Handle_5");
+			handle5.GetComponent<MeshRenderer>().enabled=false;
+			handle5.GetComponent<CapsuleCollider>().enabled=false;
+			handle5.GetComponent<BoxCollider>().enabled=true;
+			handle5.GetComponent<SnowPos>().Reset();
 			UserCar[4].transform.position = new Vector3(2.124F,-3.787F,56.725F);
 			UserCar[4].transform.rotation = Quaternion.Euler(0,205,0);
 			UserCar[4].GetComponent<CarDriver>().enabled = false;
@@ -868,25 +847,25 @@ public class PlayArea : MonoBehaviour {
 		}
 		else if(PlayerPrefs.GetInt("ParkingPlace") == 12)
 		{
-			GameObject Level12Snow = GameObject.FindGameObjectWithTag("Handle_5");
-			Level12Snow.GetComponent<MeshRenderer>().enabled=true;
-			Level12Snow.GetComponent<CapsuleCollider>().enabled=false;
-			Level12Snow.GetComponent<SnowPos>().Reset();
+			GameObject handle5 = GameObject.FindGameObjectWithTag("Handle_5");
+			handle5.GetComponent<MeshRenderer>().enabled=true;
+			handle5.GetComponent<CapsuleCollider>().enabled=false;
+			handle5.GetComponent<SnowPos>().Reset();
 			UserCar[PlayerPrefs.GetInt("MySnowTruck")].GetComponent<CarDriver>().enabled = true;
 		}
 		else if(PlayerPrefs.GetInt("ParkingPlace") == 15)
 		{
 
-			GameObject Level11Snow = GameObject.FindGameObjectWithTag("Handle_1");
-			Level11Snow.GetComponent<MeshRenderer>().enabled=true;
-			Level11Snow.GetComponent<CapsuleCollider>().enabled=false;
-			Level11Snow.GetComponent<SnowPos>().Reset();
+			GameObject handle1 = GameObject.FindGameObjectWithTag("Handle_1");
+			handle1.GetComponent<MeshRenderer>().enabled=true;
+			handle1.GetComponent<CapsuleCollider>().enabled=false;
+			handle1.GetComponent<SnowPos>().Reset();
 			UserCar[4].SetActive(true);
-			GameObject Level9Snow2 = GameObject.FindGameObjectWithTag("Handle_5");
-			Level9Snow2.GetComponent<MeshRenderer>().enabled=false;
-			Level9Snow2.GetComponent<CapsuleCollider>().enabled=false;
-			Level9Snow2.GetComponent<BoxCollider>().enabled=true;
-			Level9Snow2.GetComponent<SnowPos>().Reset();
+			GameObject handle5 = GameObject.FindGameObjectWithTag("Handle_5");
+			handle5.GetComponent<MeshRenderer>().enabled=false;
+			handle5.GetComponent<CapsuleCollider>().enabled=false;
+			handle5.GetComponent<BoxCollider>().enabled=true;
+			handle5.GetComponent<SnowPos>().Reset();
 			UserCar[4].transform.position = new Vector3(5.799F,-2.946F,11.324F);
 			UserCar[4].transform.rotation = Quaternion.Euler(0,136,0);
 			UserCar[4].GetComponent<CarDriver>().enabled = false;
@@ -1114,17 +1093,17 @@ public class PlayArea : MonoBehaviour {
 	public void LeftClick()
 	{
 		ClickSound ();
-		if(PLR == 0)
+		if(panelPosition == 0)
 		{
 			Panel1.Play("Panel1Left");
 			Panel2.Play("Panel2Left");
-			PLR=1;
+			panelPosition=1;
 		}
 		else
 		{
 			Panel1.Play("Panel1Right");
 			Panel2.Play("Panel2Right");
-			PLR=0;
+			panelPosition=0;
 		}
 
 		StartCoroutine("DisableButton");
@@ -1133,18 +1112,18 @@ public class PlayArea : MonoBehaviour {
 	{
 
 		ClickSound ();
-		if(PLR == 1)
+		if(panelPosition == 1)
 		{
 			Panel2.Play("Panel2Right");
 			Panel1.Play("Panel1Right");
-			PLR=0;
+			panelPosition=0;
 
 		}
 		else
 		{
 			Panel2.Play("Panel2Left");
 			Panel1.Play("Panel1Left");
-			PLR=1;
+			panelPosition=1;
 
 		}
 		StartCoroutine("DisableButton");
