@@ -21,7 +21,7 @@ using UnityEngine.UI;
     
     
     int scoreH;
-    int scoreL;
+    int startTime;
 
 
   
@@ -31,7 +31,7 @@ using UnityEngine.UI;
         levelcompleted.enabled = false;
         //------------------------------
 
-        scoreL = GetComponent<PlayArea>().TimeS;
+        startTime = GetComponent<PlayArea>().TimeS;
 
     }
     void Update()
@@ -46,22 +46,17 @@ using UnityEngine.UI;
 		
        
       
-        GameObject camera1;
-        camera1 = GameObject.Find("MainCamera");
-
-        PlayArea Playarea = camera1.GetComponent<PlayArea>();
+        PlayArea Playarea = GameObject.Find("MainCamera").GetComponent<PlayArea>();
         Playarea.StopCoroutine("GoTimer");
-        scoresecond =  scoreL - Playarea.TimeS;
+        scoresecond =  startTime - Playarea.TimeS;
 
         
-        GameObject SoundPlayScore = GameObject.Find("forSound");
-        BGSound SoundPlayLevelScript = SoundPlayScore.GetComponent<BGSound>();
-        SoundPlayLevelScript.StopCarEngineSound();
-        SoundPlayLevelScript.CarEngineStop();
+        BGSound bgSound = GameObject.Find("forSound").GetComponent<BGSound>();
+        bgSound.StopCarEngineSound();
+        bgSound.CarEngineStop();
         //------------------------------
         
-        int PlaceCounterGame = PlayerPrefs.GetInt("ParkingPlace");
-        string PlaceCounterGameString = ""+PlaceCounterGame; 
+        int level = PlayerPrefs.GetInt("ParkingPlace");
         
           if(Playarea.ScoreL>2)
         {
@@ -73,22 +68,22 @@ using UnityEngine.UI;
         }
          
            
-        int ty = PlayerPrefs.GetInt("LowestTime"+PlaceCounterGameString);
+        int lowestTime = PlayerPrefs.GetInt("LowestTime"+level);
         
-        if (ty == 0)
+        if (lowestTime == 0)
         {
 
-            PlayerPrefs.SetInt("LowestTime" + PlaceCounterGameString, scoresecond);
+            PlayerPrefs.SetInt("LowestTime" + level, scoresecond);
 
 
         }
 
-        if (scoresecond < PlayerPrefs.GetInt("LowestTime"+PlaceCounterGameString))
+        if (scoresecond < PlayerPrefs.GetInt("LowestTime"+level))
         {
             
 
 
-            PlayerPrefs.SetInt("LowestTime" + PlaceCounterGameString, scoresecond);
+            PlayerPrefs.SetInt("LowestTime" + level, scoresecond);
 
 
         }
@@ -100,10 +95,10 @@ using UnityEngine.UI;
             if (scoresecond <= a)
             {
 
-            if(PlayerPrefs.GetInt("StarScore"+PlaceCounterGameString)<3)
+            if(PlayerPrefs.GetInt("StarScore"+level)<3)
             {
 
-                 PlayerPrefs.SetInt("StarScore"+PlaceCounterGameString, 3);
+                 PlayerPrefs.SetInt("StarScore"+level, 3);
             }
             
 
@@ -113,10 +108,10 @@ using UnityEngine.UI;
             else if (scoresecond <= a + b)
             {
               
-             if(PlayerPrefs.GetInt("StarScore"+PlaceCounterGameString)<2)
+             if(PlayerPrefs.GetInt("StarScore"+level)<2)
             {
 
-                 PlayerPrefs.SetInt("StarScore"+PlaceCounterGameString, 2);
+                 PlayerPrefs.SetInt("StarScore"+level, 2);
             }
             PlayerPrefs.SetInt("Stars", 2);
 
@@ -124,10 +119,10 @@ using UnityEngine.UI;
               else
               {
                 
-             if(PlayerPrefs.GetInt("StarScore"+PlaceCounterGameString)<1)
+             if(PlayerPrefs.GetInt("StarScore"+level)<1)
             {
 
-                 PlayerPrefs.SetInt("StarScore"+PlaceCounterGameString, 1);
+                 PlayerPrefs.SetInt("StarScore"+level, 1);
 
             }
 
@@ -160,9 +155,7 @@ using UnityEngine.UI;
 
           if (soundValue != 1)
           {
-              GameObject SoundObject = GameObject.Find("forSound");
-              BGSound SoundScript = SoundObject.GetComponent<BGSound>();
-              SoundScript.StarSoundPlay();
+              GameObject.Find("forSound").GetComponent<BGSound>().StarSoundPlay();
 
           }
           //-------------------------------
