@@ -15,8 +15,8 @@ public class Header : MonoBehaviour {
 
 	void Update() {
 
-		float showPercentX = parentsize.rect.width / (float)(1032);
-		float showPercentY = parentsize.rect.height / (float)(600);
+		float showPercentX = parentsize.rect.width / 1032f;
+		float showPercentY = parentsize.rect.height / 600f;
 		float showPercen = 0;
 		
 		
