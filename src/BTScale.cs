@@ -11,15 +11,15 @@ public class BTScale : MonoBehaviour {
 	void Update () {
        
       //1032x600
-        float zz1 = parentsize.rect.width/1032f;
-        float zz2 = parentsize.rect.height/600f;
+        float widthRatio = parentsize.rect.width/1032f;
+        float heightRatio = parentsize.rect.height/600f;
         // For example, a 2064x900 parent gives ratios 2 and 1.5, so 1.5 is used.
         float rwRate    =0;
-        if(zz1 < zz2)
+        if(widthRatio < heightRatio)
         {
-            rwRate = zz1;
+            rwRate = widthRatio;
         }else{
-            rwRate = zz2;
+            rwRate = heightRatio;
         }
         gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(realwidth*rwRate, realheight*rwRate);
     

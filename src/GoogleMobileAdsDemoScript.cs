@@ -85,12 +85,12 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         ShowInterstitialVideo();
     }
 
-   IEnumerator DisplatIntersial()
+   IEnumerator DisplayInterstitial()
     {
         yield return new WaitForSeconds(2f);
         
     }
-    IEnumerator DisplatIntersialVideo()
+    IEnumerator DisplayInterstitialVideo()
     {
        
         yield return new WaitForSeconds(2f);

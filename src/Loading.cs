@@ -4,14 +4,14 @@ using UnityEngine.UI;
 
 public class Loading : MonoBehaviour {
     public Image LevelSCR;
-	private AsyncOperation ASY;
+	private AsyncOperation playAreaLoad;
     private AsyncOperation ASY1;
     private float COUNTER = 0;
     void Start()
     {
         Time.timeScale = 1;
-		ASY = Application.LoadLevelAsync("PlayArea");
-        ASY.allowSceneActivation = false;
+		playAreaLoad = Application.LoadLevelAsync("PlayArea");
+        playAreaLoad.allowSceneActivation = false;
         StartCoroutine("StartCounter");
     }
    
@@ -32,7 +32,7 @@ public class Loading : MonoBehaviour {
               
                 StopCoroutine("StartCounter");
                 
-               ASY.allowSceneActivation = true;
+               playAreaLoad.allowSceneActivation = true;
                 
             }
             

@@ -50,9 +50,9 @@ public class SelectCar : MonoBehaviour {
     {
         // The click is skipped while sound1 is 1, and the scene needs an object named forSound
         // carrying BGSound.
-        int x = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (x != 1)
+        if (sound1 != 1)
         {
             GameObject forsound = GameObject.Find("forSound");
             BGSound playSound = forsound.GetComponent<BGSound>();

@@ -22,9 +22,9 @@ public class SnowPlowTruckHandle : MonoBehaviour {
             // GetComponentsInChildren includes the object itself, so this loop also enables its
             // own renderer, and the step after the loop turns that one off again. Every child
             // needs a MeshRenderer.
-            foreach (Transform go in other.gameObject.transform.GetComponentsInChildren<Transform>())
+            foreach (Transform child in other.gameObject.transform.GetComponentsInChildren<Transform>())
             {
-                go.gameObject.GetComponent<MeshRenderer>().enabled = true;
+                child.gameObject.GetComponent<MeshRenderer>().enabled = true;
 
 
             }
