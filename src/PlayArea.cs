@@ -385,6 +385,7 @@ public class PlayArea : MonoBehaviour {
 #endregion
 	public void Levels()
 	{
+		levelRaised = false;
 		AccB.enabled=true;
 		BrakeB.enabled=true;
 		SteeringB.enabled=true;

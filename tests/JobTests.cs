@@ -314,6 +314,8 @@ public class JobTests
         Assert.Equal("01", Get<Text>("LevelNoText").text);
         Do("click TaskCancelClick", "ground Snow_Plow_1 LevelParkingPlace/Level1", "ground Snow_Plow_1 -", "click NextLevelClick");
         Assert.Equal("02", Get<Text>("LevelNoText").text);
+        Do("click TaskCancelClick", "wait 1", "collide Snow_Plow_3 Water", "wait 2", "click RetryClick");
+        Assert.Equal("02", Get<Text>("LevelNoText").text);
 
         Do("click SelectLevelClick");
         Assert.True(Get<Canvas>("SelectLevel").enabled);
